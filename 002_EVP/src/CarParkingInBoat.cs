@@ -19,7 +19,7 @@ public class CarParkingInBoat : MonoBehaviour {
 		print ("**" + GameController.AcheivedObjective);
 		
 		
-		Camera.main.GetComponent<SmoothFollow>().enabled = true;
+		Camera.main.GetComponent<SmoothFollowOld>().enabled = true;
 		controlswitch.ChangeControl(GameController.AcheivedObjective);
 
 	}
@@ -32,7 +32,7 @@ public class CarParkingInBoat : MonoBehaviour {
 			print ("Parked");
 			// The trigger is disabled so one parking counts once.
 			gameObject.GetComponent<MeshCollider>().enabled = false;
-			Camera.main.GetComponent<SmoothFollow>().enabled = false;
+			Camera.main.GetComponent<SmoothFollowOld>().enabled = false;
 			// The shared objective count is raised before the camera pause, and ChangeControl
 			// reads it after.
 			GameController.AcheivedObjective +=1;

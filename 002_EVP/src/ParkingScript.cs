@@ -31,7 +31,7 @@ public class ParkingScript : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(time);
 		print ("**"+GameController.AcheivedObjective);
-		Camera.main.GetComponent<SmoothFollow>().enabled = true;
+		Camera.main.GetComponent<SmoothFollowOld>().enabled = true;
 		if (flag)
 		{
 			controlswitch.SetBoatPosition(positionObj);
@@ -51,7 +51,7 @@ public class ParkingScript : MonoBehaviour {
 			// touches it again.
 			gameObject.GetComponent<MeshCollider>().enabled = false;
 			
-			Camera.main.GetComponent<SmoothFollow>().enabled = false;
+			Camera.main.GetComponent<SmoothFollowOld>().enabled = false;
 			GameController.AcheivedObjective++;
 			
 			// A boat gets a 2 second pause and is snapped to positionObj. A car gets 1 second and
@@ -61,7 +61,7 @@ public class ParkingScript : MonoBehaviour {
 			
 			gameObject.GetComponent<MeshCollider>().enabled = false;
 			
-			Camera.main.GetComponent<SmoothFollow>().enabled = false;
+			Camera.main.GetComponent<SmoothFollowOld>().enabled = false;
 			GameController.AcheivedObjective++;
 			StartCoroutine(StopCameraForSeconds(false,1f));
 		}

@@ -5,7 +5,7 @@ using EVP;
 public class SteeringControl : MonoBehaviour {
 
 	public BoatInpuController boatInput;
-	public Rotation steering;
+	public Rotation1 steering;
 
 	// Use this for initialization
 	void Start () 

@@ -18,6 +18,10 @@ public class Rotation1 : MonoBehaviour {
 	Vector2 p1, p2;
 	float angle2,angle1, total, prevtotal;
 	bool isClockwise;
+	/// <summary>
+	/// The wheel's turn in degrees, total, read by SteeringControl.
+	/// </summary>
+	public float steerValue { get { return total; } }
 
 	bool isPaused;
 	void Pause(bool val){
