@@ -150,7 +150,7 @@ public static class Runner
 				Console.WriteLine("wheels of " + w[1] + " on " + w[2]);
 				break;
 			case "show":
-				Console.WriteLine(Show(Find(w[1])));
+				Console.WriteLine(Show(Find(line.Trim().Substring(5)))); // a name may hold a space: Main Camera
 				break;
 			case "prefs":
 				foreach (var p in PlayerPrefs.All.OrderBy(p => p.Key)) Console.WriteLine(p.Key + " = " + p.Value);
