@@ -26,12 +26,22 @@ public static class Runner
 		Wake();
 	}
 
+	/// <summary>Awake, then Start, for each behaviour that has become active, until none is left.</summary>
 	static void Wake()
 	{
-		foreach (var b in Object.FindObjectsOfType<MonoBehaviour>())
-			if (b && b.gameObject.activeInHierarchy && awoken.Add(b)) Component.Call(b, "Awake");
-		foreach (var b in Object.FindObjectsOfType<MonoBehaviour>())
-			if (b && b.enabled && b.gameObject.activeInHierarchy && started.Add(b)) Component.Call(b, "Start");
+		bool woke = true;
+		while (woke)
+		{
+			woke = false;
+			foreach (var b in Object.FindObjectsOfType<MonoBehaviour>())
+				if (b && b.gameObject.activeInHierarchy && awoken.Add(b)) Component.Call(b, "Awake");
+			foreach (var b in Object.FindObjectsOfType<MonoBehaviour>())
+				if (b && b.enabled && b.gameObject.activeInHierarchy && started.Add(b))
+				{
+					Component.Call(b, "Start");
+					woke = true;
+				}
+		}
 	}
 
 	static void Send(string message)

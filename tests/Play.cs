@@ -27,6 +27,13 @@ static class Play
 		Runner.Load(scene);
 	}
 
+	/// <summary>Loads the scene again on the touch platform (scripts read the platform at their start).</summary>
+	public static void Touch()
+	{
+		Application.platform = RuntimePlatform.Android;
+		Runner.Load(Runner.scene);
+	}
+
 	public static void Do(params string[] commands)
 	{
 		foreach (var c in commands) Runner.Command(c);

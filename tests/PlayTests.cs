@@ -94,7 +94,7 @@ public class PlayTests
 	public void CameraFollowsBehindTheBoatAndDragsTurnItAndMoveItsHeightWithinLimits(bool touch, float dragToY, float height)
 	{
 		Play.Start("GamePlay");
-		if (touch) { Application.platform = RuntimePlatform.Android; Runner.Load("GamePlay"); }
+		if (touch) Play.Touch();
 		var cam = Play.Obj("Main Camera").transform;
 		var boat = Play.Obj("ThirdPersonController").transform;
 		Play.Do("frames 200");
