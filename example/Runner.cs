@@ -155,7 +155,7 @@ public static class Runner
 				break;
 			case "ground":
 				var ground = w[2] == "none" ? null : Find(w[2]).GetComponent<Collider>();
-				foreach (var wheel in Object.FindObjectsOfType<WheelCollider>(true).Where(x => x.transform.parent == Find(w[1]).transform))
+				foreach (var wheel in Object.FindObjectsOfType<WheelCollider>(true).Where(x => x.name == w[1] || x.transform.parent == Find(w[1]).transform))
 					wheel.ground = ground;
 				Console.WriteLine("wheels of " + w[1] + " on " + w[2]);
 				break;

@@ -11,7 +11,7 @@ public static class Scenes
 		var go = new GameObject(name) { activeSelf = active };
 		if (tag != null) go.tag = tag;
 		if (parent != null) go.transform.SetParent(parent.transform);
-		go.transform.position = new Vector3(x, 0, z);
+		go.transform.localPosition = new Vector3(x, 0, z); // under its parent, if any
 		return go;
 	}
 
@@ -112,7 +112,7 @@ public static class Scenes
 		{
 			var level = game.StartingPosition[i] = Obj("level" + (i + 1), active: false, x: 100 * (i + 1));
 			for (int j = 0; j < 8; j++)
-				Spot(Obj("level" + (i + 1) + "-" + j, level, active: false, x: 100 * (i + 1) + 10 * j, z: 20), control);
+				Spot(Obj("level" + (i + 1) + "-" + j, level, active: false, x: 10 * j, z: 20), control);
 		}
 		Spot(Obj("Destination", z: 200), control, Obj("Mooring1", x: 5, z: 205));
 		Spot(Obj("Destination2", z: 400), control, Obj("Mooring2", x: 5, z: 405));
@@ -125,10 +125,9 @@ public static class Scenes
 		control.point3 = Point("point3", control);
 
 		var crane = Obj("Crane", x: 20, z: 200);
-		var top = Obj("CraneTop", crane, x: 20, z: 200);
-		var pole = Obj("CranePole", top, x: 20, z: 200);
-		var hook = Obj("Hook", pole);
-		hook.transform.localPosition = new Vector3(0, 0, 500);
+		var top = Obj("CraneTop", crane);
+		var pole = Obj("CranePole", top);
+		var hook = Obj("Hook", pole, z: 500);
 		var poleRotation = crane.AddComponent<CranePoleRotation>();
 		poleRotation.Pol = pole;
 		poleRotation.Top = top;

@@ -16,6 +16,8 @@ static class Play
 		Console.SetOut(Out = new StringWriter());
 		PlayerPrefs.Load(PrefsFile = Path.GetTempFileName());
 		foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
+		Screen.width = 960;
+		Screen.height = 640;
 		Time.timeScale = 1;
 		Time.time = 0;
 		Input.axes.Clear();
