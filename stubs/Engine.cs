@@ -151,7 +151,7 @@ namespace UnityEngine
 			set => localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value;
 		}
 
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+		public Vector3 eulerAngles => rotation.eulerAngles;
 		public Vector3 forward => rotation * Vector3.forward;
 		public Transform parent { get => parentTransform; set => SetParent(value); }
 		public int childCount => children.Count;
@@ -170,7 +170,7 @@ namespace UnityEngine
 			rotation = rot;
 		}
 
-		public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers);
+		public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers.x, eulers.y, eulers.z);
 		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
 
 		public void LookAt(Transform target)

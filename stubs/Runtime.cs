@@ -25,7 +25,7 @@ namespace UnityEngine
 		public TouchPhase phase;
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32 }
+	public enum KeyCode { None = 0, Escape = 27 }
 
 	public static class Input
 	{

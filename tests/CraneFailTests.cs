@@ -66,15 +66,20 @@ public class CraneFailTests
 		Assert.Equal(contact.StartsWith("hit") ? 1 : 0, PlayerPrefs.GetInt("rate"));
 	}
 
+	static void FailsOnTheNextFrameWithRateZero()
+	{
+		Assert.Equal("GamePlay", Runner.scene);
+		Play.Do("frames 1");
+		Assert.Equal("LevelFail", Runner.scene);
+		Assert.Equal(0, PlayerPrefs.GetInt("rate"));
+	}
+
 	[Fact]
 	public void CarFailsOnItsFiftiethFrameWithNoWheelDownAndAnyWheelResetsTheCount()
 	{
 		Play.Start("GamePlay", ("LevelNo", 5), ("rate", 1));
 		Play.Do("ground Car none", "frames 49", "ground WheelFrontLeft Road", "frames 1", "ground WheelFrontLeft none", "frames 49");
-		Assert.Equal("GamePlay", Runner.scene);
-		Play.Do("frames 1");
-		Assert.Equal("LevelFail", Runner.scene);
-		Assert.Equal(0, PlayerPrefs.GetInt("rate"));
+		FailsOnTheNextFrameWithRateZero();
 	}
 
 	[Fact]
@@ -89,10 +94,7 @@ public class CraneFailTests
 		Assert.Equal("02  :  04", Play.Get<Text>("Timer").text);
 		timer.time = 0.45f;
 		Play.Do("frames 3");
-		Assert.Equal("GamePlay", Runner.scene);
-		Play.Do("frames 1");
-		Assert.Equal("LevelFail", Runner.scene);
-		Assert.Equal(0, PlayerPrefs.GetInt("rate"));
+		FailsOnTheNextFrameWithRateZero();
 	}
 
 	[Fact]
