@@ -72,15 +72,13 @@ public static class Runner
 		Object.FindObjectsOfType<Transform>(true).FirstOrDefault(t => t.name == name)?.gameObject
 		?? throw new ArgumentException("no object " + name);
 
-	static Component[] Components(GameObject go) => Object.FindObjectsOfType<Component>(true).Where(c => c.gameObject == go).ToArray();
-
 	static object Argument(Type type, string arg)
 	{
 		if (type == typeof(int)) return int.Parse(arg);
 		if (type == typeof(float)) return float.Parse(arg, CultureInfo.InvariantCulture);
 		if (type == typeof(AudioClip)) return new AudioClip { name = arg };
 		var go = Find(arg);
-		return type == typeof(GameObject) ? go : Components(go).FirstOrDefault(type.IsInstanceOfType);
+		return type == typeof(GameObject) ? go : go.GetComponents<Component>().FirstOrDefault(type.IsInstanceOfType);
 	}
 
 	/// <summary>Runs one typed command; false once the program is to end.</summary>
@@ -97,7 +95,7 @@ public static class Runner
 				break;
 			case "click":
 				var go = Find(w[1]);
-				foreach (var c in Components(go))
+				foreach (var c in go.GetComponents<Component>())
 				{
 					var m = c.GetType().GetMethod(w[2]);
 					if (m == null) continue;

@@ -163,9 +163,9 @@ public static class Scenes
 		var boatSteer = game.BoatSteer = Obj("BoatSteer", canvas);
 		var steering = boatSteer.AddComponent<SteeringControl>();
 		steering.boatInput = boatInput;
-		steering.steering = Wheel(boatSteer, cam, car);
+		steering.steering = SteeringWheel(boatSteer, cam, car);
 		var carSteer = game.CarSteer = control.CarSteer = Obj("CarSteer", active: false);
-		Wheel(carSteer, cam, car);
+		SteeringWheel(carSteer, cam, car);
 		var carControls = game.CarControle = control.CarControles = Obj("CarControles", active: false);
 		carControls.AddComponent<RaceBrakeController>().Car = car;
 
@@ -198,7 +198,7 @@ public static class Scenes
 	}
 
 	/// <summary>The on-screen steering wheel, steering the car.</summary>
-	static Rotation1 Wheel(GameObject go, GameObject cam, GameObject car)
+	static Rotation1 SteeringWheel(GameObject go, GameObject cam, GameObject car)
 	{
 		var wheel = go.AddComponent<Rotation1>();
 		wheel.hcamera = cam.GetComponent<Camera>();

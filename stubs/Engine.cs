@@ -61,13 +61,14 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+		public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
 		public static GameObject Find(string name) => scene.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 
 		/// <summary>Calls the named method, whatever its access, on each component that has it.</summary>
 		public void SendMessage(string methodName, object value = null)
 		{
-			foreach (var c in components.ToArray())
+			foreach (var c in GetComponents<Component>())
 				Component.Call(c, methodName, value == null ? new object[0] : new[] { value });
 		}
 	}
@@ -80,15 +81,14 @@ namespace UnityEngine
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 
-		/// <summary>Calls c's method of that name taking these arguments; false when it has none.</summary>
-		public static bool Call(Component c, string methodName, params object[] args)
+		/// <summary>Calls c's method of that name taking these arguments, when it has one.</summary>
+		public static void Call(Component c, string methodName, params object[] args)
 		{
 			var m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 				.FirstOrDefault(x => x.Name == methodName && x.GetParameters().Length == args.Length);
-			if (m == null) return false;
+			if (m == null) return;
 			try { m.Invoke(c, args); }
 			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Throw(e.InnerException); }
-			return true;
 		}
 	}
 
