@@ -105,18 +105,23 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		readonly List<(IEnumerator routine, float until)> routines = new List<(IEnumerator, float)>();
+		readonly List<(IEnumerator routine, float until, string name)> routines = new List<(IEnumerator, float, string)>();
 
 		public static void print(object message) => Debug.Log(message);
 
-		public void StartCoroutine(IEnumerator routine)
+		public void StartCoroutine(IEnumerator routine) => StartCoroutine(routine, null);
+
+		void StartCoroutine(IEnumerator routine, string name)
 		{
 			if (routine.MoveNext())
-				routines.Add((routine, Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0f)));
+				routines.Add((routine, Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0f), name));
 		}
 
 		public void StartCoroutine(string methodName) =>
-			StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null));
+			StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null), methodName);
+
+		/// <summary>Stops the coroutines started by that method's name.</summary>
+		public void StopCoroutine(string methodName) => routines.RemoveAll(r => r.name == methodName);
 
 		/// <summary>Moves on each coroutine whose wait is over (game time); an inactive object's stop.</summary>
 		public void RunCoroutines()
@@ -126,7 +131,7 @@ namespace UnityEngine
 				if (Time.time + 1e-4f >= r.until)
 				{
 					routines.Remove(r);
-					StartCoroutine(r.routine);
+					StartCoroutine(r.routine, r.name);
 				}
 		}
 	}

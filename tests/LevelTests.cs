@@ -97,6 +97,16 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void Level8sBoatStepTakesTheViewFromTheCarCamera()
+	{
+		Play.Start("GamePlay", ("LevelNo", 8));
+		Play.Do("enter point1 Car", "frames 30", "enter point2 Car", "frames 30", "enter point3 Car", "frames 30");
+		Assert.Equal("Park the Boat to the destination", Play.Text);
+		Assert.True(Play.Obj("BoatCamera").activeInHierarchy);
+		Assert.False(Play.Obj("CarCamera").activeInHierarchy);
+	}
+
+	[Fact]
 	public void ReplayingAnEarlierLevelUnlocksNothing()
 	{
 		Play.Start("GamePlay", ("LevelNo", 2), ("UnlockLevel", 4));

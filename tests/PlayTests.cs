@@ -81,6 +81,10 @@ public class PlayTests
 		Assert.True(Play.Get<Image>("Objective").enabled && Active("ObjectiveText") && Active(controls) && Active(steer));
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(sound.isPlaying);
+		// a resume within the half second leaves the game running
+		Play.Do("click GameController OnPause", "frames 10", "click GameController OnResume", "frames 30");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(sound.isPlaying);
 		Play.Do("click GameController OnRestart");
 		Assert.Equal("GamePlay", Runner.scene);
 		Play.Do("click GameController OnHome");
@@ -90,7 +94,7 @@ public class PlayTests
 	[Theory]
 	[InlineData(false, 400, 4.5f)]
 	[InlineData(false, 600, 0f)]
-	[InlineData(true, 600, 4.5f)]
+	[InlineData(true, 400, 4.5f)]
 	public void CameraFollowsBehindTheBoatAndDragsTurnItAndMoveItsHeightWithinLimits(bool touch, float dragToY, float height)
 	{
 		Play.Start("GamePlay");
@@ -104,6 +108,11 @@ public class PlayTests
 		Play.Do($"{device} 480 500 {(touch ? "began" : "down")}", $"{device} 580 {dragToY} {(touch ? "moved" : "hold")}", "frames 300");
 		Assert.Equal(boat.eulerAngles.y + 50, cam.eulerAngles.y, 0);
 		Assert.Equal(height, cam.position.y, 1);
+		// a new target takes the height as it was set, however long the game has run
+		Play.Do($"{device} 580 {dragToY} {(touch ? "ended" : "up")}");
+		Play.Get<SmoothFollowOld>("Main Camera").SetTarget(boat);
+		Play.Do("frames 300");
+		Assert.Equal(5f, cam.position.y, 1);
 	}
 
 	[Fact]

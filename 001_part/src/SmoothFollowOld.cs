@@ -66,9 +66,8 @@ public class SmoothFollowOld : MonoBehaviour
 	 
 	public virtual void Update()
 	{
-		height += 0.01f;
-		// A platform value of 0 takes the mouse path. Any other value takes the touch path.
-		if(platform == 0)
+		// Platform values 0 and 7 (the editors) take the mouse path. Any other value takes the touch path.
+		if(platform == 0 || platform == 7)
 		{
 			// Input has its origin at the bottom left but Rect uses GUI space with its origin at
 			// the top left, so y is flipped before the hit test.
@@ -115,7 +114,7 @@ public class SmoothFollowOld : MonoBehaviour
 					
 				 if (Input.GetMouseButtonUp (0)) { // 마우스 버튼에서 손을 떼면
 			    		rotationDamping = 2 ;
-						 height = 2 ; 
+						 heightDamping = 2 ; 
  
 					}
 				}
@@ -149,7 +148,7 @@ public class SmoothFollowOld : MonoBehaviour
 			
 							
 							angle_offsetX += (tempx2 - tempx1)/2 ;
-							height_offsetY +=  (tempy2 - tempy1)/20f ;
+							height_offsetY -=  (tempy2 - tempy1)/20f ;
 						
 								if(!(height_offsetY>=	0))
 									height_offsetY = 0 ;
@@ -167,7 +166,7 @@ public class SmoothFollowOld : MonoBehaviour
 						if(touch.phase == TouchPhase.Ended)
 					{
 						           rotationDamping = 2 ;
-						           height = 2 ; 			
+						           heightDamping = 2 ; 			
 					}
 					}
 					}

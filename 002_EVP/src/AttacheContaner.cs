@@ -24,6 +24,7 @@ public class AttacheContaner : MonoBehaviour {
 			childObject.transform.parent =null;
 			// A fresh Rigidbody lets the released object fall under physics again.
 			childObject.AddComponent<Rigidbody>();
+			objectAttached = false;
 		}
 	}
 	void OnCollisionEnter(Collision collision)

@@ -17,8 +17,8 @@ public class BoatController : MonoBehaviour {
 		// SimpleMove takes speed per second and applies gravity itself, so no deltaTime is used
 		// here.
 		cc.SimpleMove(this.gameObject.transform.forward *speed*vertical);
-		        // Rotation is per frame, so turn rate depends on frame rate.
-		        transform.Rotate( 0, horizontal * steer, 0);
+		        // steer is degrees per second at a horizontal of 1.
+		        transform.Rotate( 0, horizontal * steer * Time.deltaTime, 0);
 
 		
 	}

@@ -600,6 +600,7 @@ public class ControlSwitch : MonoBehaviour {
 				Setobjective ("Park the Boat to the destination");
 					GameObject.Find("Objective").GetComponent<Animation>().Play();
 					boatCamera.SetActive (true);
+					carCamera.SetActive (false);
 					boatCanvas.SetActive (true);
 					Camerabutton.SetActive (true);
 					CarControles.SetActive (false);
@@ -610,6 +611,7 @@ public class ControlSwitch : MonoBehaviour {
 					ThirdPerson.GetComponent<CharacterController>().enabled=true;
 					GameObject.Find ("ThirdPersonController").GetComponent<BoatController> ().enabled = true;
 					GameObject.Find("level8").transform.GetChild(3).gameObject.SetActive(true);
+					SetBoatArrowTarget (GameObject.Find ("Destination"));
 				GameObject.Find ("Car").transform.position = GameObject.Find ("level8").transform.GetChild (2).transform.position;
 				GameObject.Find ("Car").transform.rotation = GameObject.Find ("level8").transform.GetChild (2).transform.rotation;
 			}

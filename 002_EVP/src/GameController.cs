@@ -75,8 +75,9 @@ public class GameController : MonoBehaviour {
 	}
 	public void OnResume()
 	{
-		// Undoes OnPause. Only the controls OnPause hid are shown again, and their flags are
-		// cleared.
+		// Undoes OnPause, and stops its sound pause if it is still waiting. Only the controls
+		// OnPause hid are shown again, and their flags are cleared.
+		StopCoroutine("stopSound");
 		PauseDialog.SetActive (false);
 		
 		objectiveDai.GetComponent<Image>().enabled = true;
