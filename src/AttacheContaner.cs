@@ -34,15 +34,15 @@ public class AttacheContaner : MonoBehaviour {
 			if(collision.contacts[x].otherCollider.gameObject.name== "contriner-joint")
 			{
 				objectAttached=true;
-		        var cubeCummyObject = collision.contacts[x].otherCollider.gameObject;
-				cubeCummyObject.transform.GetChild(1).gameObject.SetActive(false);
+		        var containerJoint = collision.contacts[x].otherCollider.gameObject;
+				containerJoint.transform.GetChild(1).gameObject.SetActive(false);
 				// The joint's Rigidbody is removed so physics no longer moves it away from the
 				// magnet.
 				Destroy(collision.contacts[x].otherCollider.attachedRigidbody.GetComponent<Rigidbody>());
 				collision.contacts[x].otherCollider.transform.localPosition = Vector3.zero;
 				// Local position is zeroed again after reparenting, since local coordinates now
 				// refer to the magnet.
-				cubeCummyObject.transform.SetParent(magnet.transform);
+				containerJoint.transform.SetParent(magnet.transform);
 				collision.contacts[x].otherCollider.transform.localPosition = Vector3.zero;
 
 				if(objectToEnableOnAttach!=null)

@@ -35,7 +35,7 @@ public class ParkingScript : MonoBehaviour {
 		if (flag)
 		{
 			controlswitch.SetBoatPosition(positionObj);
-			(GameObject.Find ("ThirdPersonController").GetComponent<BoatController>()).enabled=false;
+			GameObject.Find ("ThirdPersonController").GetComponent<BoatController>().enabled=false;
 		}
 		controlswitch.ChangeControl (GameController.AcheivedObjective);
 		Destination.SetActive (false);

@@ -49,9 +49,9 @@ public class SmoothFollowOld : MonoBehaviour
 
 			// The areas are laid out on an 800x480 reference screen and scaled to the real one.
 			// For example, x 570 on a 1600-wide screen becomes 1140.
-			rect1 = new Rect (getX ((float)0), getY ((float)200), getX ((float)290), getY ((float)280));
-			rect2 = new Rect (getX ((float)570), getY ((float)340), getX ((float)260), getY ((float)140));
-			rect3 = new Rect (getX ((float)680), getY ((float)200), getX ((float)120), getY ((float)160));
+			rect1 = new Rect (getX (0), getY (200), getX (290), getY (280));
+			rect2 = new Rect (getX (570), getY (340), getX (260), getY (140));
+			rect3 = new Rect (getX (680), getY (200), getX (120), getY (160));
 		}
 
 	public virtual void SetTarget(Transform obj)
